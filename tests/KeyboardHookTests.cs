@@ -23,6 +23,14 @@ public class KeyboardHookTests
       Pump( () => textBox.Text.Length > 1 );
       Assert.Equal( 1, clicks );
       Assert.Equal( "ab", textBox.Text );
+
+      TextBox otherBox = new TextBox();
+      using( Form other = Show( new Control(), otherBox ) )
+      {
+        SendKeys.SendWait( "^ab" );
+        Pump( () => otherBox.Text != "" );
+        Assert.Equal( 1, clicks );
+      }
     }
   }
 
