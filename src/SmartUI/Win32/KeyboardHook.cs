@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Xceed.SmartUI;
 using Xceed.SmartUI.Forms;
-using Xceed.SmartUI.Win32;
 
 namespace Xceed.SmartUI.Win32
 {
